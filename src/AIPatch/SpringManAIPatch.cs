@@ -1,0 +1,24 @@
+using HarmonyLib;
+using UnityEngine.AI;
+using System;
+
+namespace ChaoticCompany.Patches.AIPatch
+{
+    /// <summary>
+    /// Speed is rerolled every frame.
+    /// </summary>
+    [HarmonyPatch(typeof(SpringManAI))]
+    internal class SpringManAIPatch
+    {
+        [HarmonyPatch("Update")]
+        [HarmonyPostfix]
+        private static void ValueChangeOnUpdate(ref NavMeshAgent ___agent)
+        {
+            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
+            // A zero speed is kept, which leaves a stopped creature standing still. Otherwise the
+            // speed is 1 to 19.
+            if (___agent.speed > 0)
+                ___agent.speed = rand.Next(1, 20);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using HarmonyLib;
+
+namespace ChaoticCompany.Patches.AIPatch
+{
+    [HarmonyPatch(typeof(Turret))]
+    class TurretAIPatch
+    {
+        [HarmonyPatch("Start")]
+        [HarmonyPostfix]
+        static void ValueChangeOnUpdate(ref float ___rotationRange, ref float ___rotationSpeed)
+        {
+            // A fresh Guid hash seeds each instance, so turrets spawned together still get
+            // different values.
+            System.Random seed = new System.Random(Guid.NewGuid().GetHashCode());
+            // Range is 1 to 359 degrees.
+            ___rotationRange = seed.Next(1, 360);
+            ___rotationSpeed = seed.Next(1, 40);
+        }
+    }
+}

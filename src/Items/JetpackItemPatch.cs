@@ -1,0 +1,45 @@
+using GameNetcodeStuff;
+using HarmonyLib;
+using System;
+using UnityEngine;
+
+namespace ChaoticCompany.Patches.Items
+{
+    /// <summary>
+    /// Jetpack thrust is scaled by a multiplier that is rolled at Start.
+    /// </summary>
+    [HarmonyPatch(typeof(JetpackItem))]
+    internal class JetpackItemPatch
+    {
+        /// <summary>
+        /// This field is static, so the last jetpack to start sets the thrust for every jetpack.
+        /// </summary>
+        private static float jepPackPowerMult;
+        [HarmonyPatch("Start")]
+        [HarmonyPostfix]
+        private static void ValueChangeOnStart(ref Vector3 ___forces,
+            ref PlayerControllerB ___playerHeldBy,
+            ref float ___jetpackPower
+        )
+        {
+            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
+            // Values run from -10/3 to 3, so thrust can point downward or be zero.
+            jepPackPowerMult = rand.Next(-10, 10) / 3f;
+        }
+
+        [HarmonyPatch("Update")]
+        [HarmonyPostfix]
+        private static void ValueChangeOnUpdate(ref Vector3 ___forces,
+            ref PlayerControllerB ___playerHeldBy,
+            ref float ___jetpackPower
+        )
+        {
+            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
+            // With a negative multiplier, the clamp length is negative too. Lerp by deltaTime
+            // eases the force toward its target.
+            ___forces = Vector3.Lerp(___forces, Vector3.ClampMagnitude(___playerHeldBy.transform.up * ___jetpackPower * jepPackPowerMult, 400f * jepPackPowerMult), Time.deltaTime);
+            // Adds to the player's external forces on top of the game's own jetpack handling.
+            ___playerHeldBy.externalForces += ___forces;
+        }
+    }
+}
