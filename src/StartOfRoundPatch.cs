@@ -40,7 +40,7 @@ namespace ChaoticCompany.Patches
         /// </summary>
         [HarmonyPatch("Start")]
         [HarmonyPostfix]
-        private static void StartPatch(ref SelectableLevel ___currentLevel, ref int defaultPlanet)
+        private static void StartPatch(ref SelectableLevel ___currentLevel, ref int ___defaultPlanet)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             TimeOfDay time = UnityEngine.Object.FindObjectOfType<TimeOfDay>();

@@ -1,7 +1,6 @@
 using HarmonyLib;
 using UnityEngine;
 using System;
-using BepInEx.Configuration;
 using BepInEx.Logging;
 
 namespace ChaoticCompany.Patches

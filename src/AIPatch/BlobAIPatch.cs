@@ -3,7 +3,6 @@ using UnityEngine.AI;
 using System;
 using UnityEngine;
 using BepInEx.Logging;
-using HarmonyLib.Tools;
 
 namespace ChaoticCompany.Patches.AIPatch
 {

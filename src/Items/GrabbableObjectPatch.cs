@@ -13,14 +13,14 @@ namespace ChaoticCompany.Patches.Items
     {
         [HarmonyPatch("SetScrapValue")]
         [HarmonyPostfix]
-        private static void ValueChangeOnStart(ref int ___scrapValue, ref GameObject ___gameObject)
+        private static void ValueChangeOnStart(ref int ___scrapValue, GrabbableObject __instance)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Values range from -100 to 224, so negative scrap is possible.
             ___scrapValue = rand.Next(-100, 225);
             // The scan node must be updated as well, or the scanner would still show the original
             // value.
-            var text = ___gameObject.GetComponentInChildren<ScanNodeProperties>();
+            var text = __instance.gameObject.GetComponentInChildren<ScanNodeProperties>();
             text.subText = $"Value: ${___scrapValue}";
             text.scrapValue = ___scrapValue;
         }
