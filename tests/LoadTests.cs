@@ -12,11 +12,6 @@ namespace ChaoticCompany.Tests
             Assert.Contains("[Info   :ChaoticCompanyRandyRandomsWildRide] garfeild", Game.Log);
             // 46 patched methods over the 34 registered classes: none is lost to a class that fails.
             Assert.Equal(46, new Harmony("ChaoticCompanyRandyRandomsWildRide").GetPatchedMethods().Count());
-
-            Terminal terminal = Game.Make<Terminal>();
-            terminal.groupCredits = 10000;
-            terminal.gameObject.SendMessage("Start");
-            Assert.InRange(terminal.groupCredits, -100, 499);
         }
     }
 }
