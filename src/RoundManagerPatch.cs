@@ -50,7 +50,7 @@ namespace ChaoticCompany.Patches
             // An empty list makes Next(0, 0) return 0.
             ___increasedMapHazardSpawnRateIndex = rand.Next(0, ___currentLevel.spawnableMapObjects.Length);
             ___increasedScrapSpawnRateIndex = rand.Next(0, ___currentLevel.spawnableScrap.Count);
-            ___increasedOutsideEnemySpawnRateIndex = rand.Next(0, ___currentLevel.spawnableOutsideObjects.Length);
+            ___increasedOutsideEnemySpawnRateIndex = rand.Next(0, ___currentLevel.OutsideEnemies.Count);
             ___increasedMapPropSpawnRateIndex = rand.Next(0, ___currentLevel.spawnableOutsideObjects.Length);
             ___increasedInsideEnemySpawnRateIndex = rand.Next(0, ___currentLevel.Enemies.Count);
         }

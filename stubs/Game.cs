@@ -34,6 +34,7 @@ public class SelectableLevel
     public object[] spawnableOutsideObjects = Array.Empty<object>();
     public List<object> spawnableScrap = new List<object>();
     public List<object> Enemies = new List<object>();
+    public List<object> OutsideEnemies = new List<object>();
 }
 
 public class QuotaSettings

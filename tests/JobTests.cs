@@ -96,12 +96,21 @@ namespace ChaoticCompany.Tests
                     spawnableOutsideObjects = new object[count],
                     spawnableScrap = new List<object>(new object[count]),
                     Enemies = new List<object>(new object[count]),
+                    OutsideEnemies = new List<object>(new object[count]),
                 };
                 manager.increasedMapHazardSpawnRateIndex = manager.increasedMapPropSpawnRateIndex = manager.increasedInsideEnemySpawnRateIndex =
                     manager.increasedOutsideEnemySpawnRateIndex = manager.increasedScrapSpawnRateIndex = 100;
                 manager.gameObject.SendMessage("Awake");
                 Assert.All(new[] { manager.increasedMapHazardSpawnRateIndex, manager.increasedMapPropSpawnRateIndex, manager.increasedInsideEnemySpawnRateIndex,
                     manager.increasedOutsideEnemySpawnRateIndex, manager.increasedScrapSpawnRateIndex }, index => Assert.InRange(index, 0, Math.Max(count - 1, 0)));
+            }
+
+            // Ten outside objects and one outside enemy: the outside enemy index follows the enemies.
+            manager.currentLevel = new SelectableLevel { spawnableOutsideObjects = new object[10], OutsideEnemies = new List<object> { "giant" } };
+            for (int roll = 0; roll < 20; roll++)
+            {
+                manager.gameObject.SendMessage("Awake");
+                Assert.Equal(0, manager.increasedOutsideEnemySpawnRateIndex);
             }
         }
 
@@ -233,6 +242,11 @@ namespace ChaoticCompany.Tests
             Assert.Equal(first * 1.5f, jetpack.forces.y, 3);
             Assert.Equal(first * 2.5f, jetpack.playerHeldBy.externalForces.y, 3);
             Assert.Equal(0f, jetpack.forces.x);
+
+            // A jetpack lying in the level, held by no one, runs its Update too.
+            JetpackItem lying = Game.Make<JetpackItem>();
+            lying.gameObject.SendMessage("Update");
+            Assert.Equal(0f, lying.forces.y);
         }
 
         [Fact]

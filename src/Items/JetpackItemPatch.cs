@@ -35,6 +35,8 @@ namespace ChaoticCompany.Patches.Items
         )
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
+            // A jetpack that no player holds has no one to push.
+            if (___playerHeldBy == null) { return; }
             // With a negative multiplier, the clamp length is negative too. Lerp by deltaTime
             // eases the force toward its target.
             ___forces = Vector3.Lerp(___forces, Vector3.ClampMagnitude(___playerHeldBy.transform.up * ___jetpackPower * jepPackPowerMult, 400f * jepPackPowerMult), Time.deltaTime);
