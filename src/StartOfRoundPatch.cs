@@ -19,7 +19,7 @@ namespace ChaoticCompany.Patches
         /// </summary>
         [HarmonyPatch("openingDoorsSequence")]
         [HarmonyPostfix]
-        private static void LoadNewLevelPatch(ref SelectableLevel ___currentLevel)
+        private static void OpeningDoorsSequencePatch(ref SelectableLevel ___currentLevel)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Weather values are used as indexes into TimeOfDay.effects, so the enum order must

@@ -14,7 +14,7 @@ namespace ChaoticCompany.Patches.AIPatch
     {
         [HarmonyPatch("Start")]
         [HarmonyPostfix]
-        private static void ValueChangeOnUpdate(ref float ___BaseAcceleration,
+        private static void ValueChangeOnStart(ref float ___BaseAcceleration,
             ref float ___SpeedAccelerationEffect,
             ref float ___SpeedIncreaseRate
         )

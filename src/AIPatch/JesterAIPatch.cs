@@ -25,7 +25,7 @@ namespace ChaoticCompany.Patches.AIPatch
         /// </summary>
         [HarmonyPatch("SetJesterInitialValues")]
         [HarmonyPostfix]
-        private static void ValueChangeOnUpdate(ref float ___popUpTimer, ref float ___beginCrankingTimer, ref Animator ___creatureAnimator)
+        private static void ValueChangeOnInitialValues(ref float ___popUpTimer, ref float ___beginCrankingTimer, ref Animator ___creatureAnimator)
         {
             // Pop-up is 2 to 50 seconds, cranking starts at 2 to 52 seconds, and the crank speed
             // factor is 0.1 to 3.

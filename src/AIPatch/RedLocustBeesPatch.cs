@@ -22,7 +22,7 @@ namespace ChaoticCompany.Patches.AIPatch
 
         [HarmonyPatch("DoAIInterval")]
         [HarmonyPrefix]
-        private static void ValueChangeOnEarlyUpdate(ref int ___defenseDistance)
+        private static void ValueChangeOnAIInterval(ref int ___defenseDistance)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             ___defenseDistance = rand.Next(1, 100);

@@ -8,7 +8,7 @@ namespace ChaoticCompany.Patches.AIPatch
     {
         [HarmonyPatch("Start")]
         [HarmonyPostfix]
-        static void ValueChangeOnUpdate(ref float ___rotationRange, ref float ___rotationSpeed)
+        static void ValueChangeOnStart(ref float ___rotationRange, ref float ___rotationSpeed)
         {
             // A fresh Guid hash seeds each instance, so turrets spawned together still get
             // different values.

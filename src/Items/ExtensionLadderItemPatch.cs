@@ -11,7 +11,7 @@ namespace ChaoticCompany.Patches.Items
     {
         [HarmonyPatch("LadderAnimation")]
         [HarmonyPostfix]
-        private static void ValueChangeOnUpdate(ref float ___extendAmount)
+        private static void ValueChangeOnLadderAnimation(ref float ___extendAmount)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // The value is 1 to 359, in whole units.

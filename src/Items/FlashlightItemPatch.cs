@@ -12,7 +12,7 @@ namespace ChaoticCompany.Patches.Items
     {
         [HarmonyPatch("Start")]
         [HarmonyPostfix]
-        private static void ValueChangeOnUpdate(ref float ___initialIntensity)
+        private static void ValueChangeOnStart(ref float ___initialIntensity)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // The intensity is an integer between 0 and 179.

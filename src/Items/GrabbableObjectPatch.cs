@@ -13,7 +13,7 @@ namespace ChaoticCompany.Patches.Items
     {
         [HarmonyPatch("SetScrapValue")]
         [HarmonyPostfix]
-        private static void ValueChangeOnStart(ref int ___scrapValue, GrabbableObject __instance)
+        private static void ValueChangeOnSetScrapValue(ref int ___scrapValue, GrabbableObject __instance)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Values range from -100 to 224, so negative scrap is possible.

@@ -11,7 +11,7 @@ namespace ChaoticCompany.Patches.Items
     {
         [HarmonyPatch("ItemActivate")]
         [HarmonyPostfix]
-        private static void ValueChangeOnUpdate(ref int ___shovelHitForce)
+        private static void ValueChangeOnActivate(ref int ___shovelHitForce)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Force is 0 to 9, and it applies from this activation onward.

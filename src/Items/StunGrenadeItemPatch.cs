@@ -11,7 +11,7 @@ namespace ChaoticCompany.Patches.Items
     {
         [HarmonyPatch("ItemActivate")]
         [HarmonyPostfix]
-        private static void ValueChangeOnUpdate(ref float ___TimeToExplode)
+        private static void ValueChangeOnActivate(ref float ___TimeToExplode)
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // The fuse time is 0.00 to 9.99 seconds, set after activation.
