@@ -12,10 +12,10 @@ namespace ChaoticCompany.Patches.AIPatch
         static void ValueChangeOnUpdate(ref NavMeshAgent ___agent)
         {
             // Seeded per call, giving every frame an independent speed.
-            System.Random seed = new System.Random(Guid.NewGuid().GetHashCode());
+            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Zero speed means stopped; randomizing only positive speeds keeps halted bugs halted.
             // Result is 1 to 19.
-            if(___agent.speed > 0) ___agent.speed = seed.Next(1, 20);
+            if(___agent.speed > 0) ___agent.speed = rand.Next(1, 20);
         }
     }
 }

@@ -12,10 +12,10 @@ namespace ChaoticCompany.Patches.AIPatch
         {
             // A fresh Guid hash seeds each instance, so turrets spawned together still get
             // different values.
-            System.Random seed = new System.Random(Guid.NewGuid().GetHashCode());
+            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Range is 1 to 359 degrees.
-            ___rotationRange = seed.Next(1, 360);
-            ___rotationSpeed = seed.Next(1, 40);
+            ___rotationRange = rand.Next(1, 360);
+            ___rotationSpeed = rand.Next(1, 40);
         }
     }
 }

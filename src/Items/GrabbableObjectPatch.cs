@@ -20,9 +20,9 @@ namespace ChaoticCompany.Patches.Items
             ___scrapValue = rand.Next(-100, 225);
             // The scan node must be updated as well, or the scanner would still show the original
             // value.
-            var text = __instance.gameObject.GetComponentInChildren<ScanNodeProperties>();
-            text.subText = $"Value: ${___scrapValue}";
-            text.scrapValue = ___scrapValue;
+            var scanNode = __instance.gameObject.GetComponentInChildren<ScanNodeProperties>();
+            scanNode.subText = $"Value: ${___scrapValue}";
+            scanNode.scrapValue = ___scrapValue;
         }
     }
 }

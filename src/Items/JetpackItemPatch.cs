@@ -14,7 +14,7 @@ namespace ChaoticCompany.Patches.Items
         /// <summary>
         /// This field is static, so the last jetpack to start sets the thrust for every jetpack.
         /// </summary>
-        private static float jepPackPowerMult;
+        private static float jetpackPowerMult;
         [HarmonyPatch("Start")]
         [HarmonyPostfix]
         private static void ValueChangeOnStart(ref Vector3 ___forces,
@@ -24,7 +24,7 @@ namespace ChaoticCompany.Patches.Items
         {
             System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Values run from -10/3 to 3, so thrust can point downward or be zero.
-            jepPackPowerMult = rand.Next(-10, 10) / 3f;
+            jetpackPowerMult = rand.Next(-10, 10) / 3f;
         }
 
         [HarmonyPatch("Update")]
@@ -39,7 +39,7 @@ namespace ChaoticCompany.Patches.Items
             if (___playerHeldBy == null) { return; }
             // With a negative multiplier, the clamp length is negative too. Lerp by deltaTime
             // eases the force toward its target.
-            ___forces = Vector3.Lerp(___forces, Vector3.ClampMagnitude(___playerHeldBy.transform.up * ___jetpackPower * jepPackPowerMult, 400f * jepPackPowerMult), Time.deltaTime);
+            ___forces = Vector3.Lerp(___forces, Vector3.ClampMagnitude(___playerHeldBy.transform.up * ___jetpackPower * jetpackPowerMult, 400f * jetpackPowerMult), Time.deltaTime);
             // Adds to the player's external forces on top of the game's own jetpack handling.
             ___playerHeldBy.externalForces += ___forces;
         }
