@@ -48,7 +48,6 @@ namespace ChaoticCompany.Patches
         [HarmonyPostfix]
         private static void ValueChangeOnUpdate(ref float ___sprintMultiplier)
         {
-            System.Random rand = new System.Random();
             ___sprintMultiplier = sprintSpeed;
         }
     }

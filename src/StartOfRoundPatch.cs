@@ -21,7 +21,6 @@ namespace ChaoticCompany.Patches
         [HarmonyPostfix]
         private static void OpeningDoorsSequencePatch(ref SelectableLevel ___currentLevel)
         {
-            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Weather values are used as indexes into TimeOfDay.effects, so the enum order must
             // match that array.
             WeatherEffect weather = TimeOfDay.Instance.effects[(int)___currentLevel.currentWeather];

@@ -15,8 +15,7 @@ namespace ChaoticCompany.Patches.AIPatch
         [HarmonyPostfix]
         private static void ValueChangeOnStart(ref Animator ___creatureAnimator, ref float ___glideTime)
         {
-            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
-            // Uses Unity's RNG rather than rand. Float ranges include both bounds.
+            // Uses Unity's RNG rather than System.Random. Float ranges include both bounds.
             ___creatureAnimator.SetFloat("speedMultiplier", UnityEngine.Random.Range(20f, 50.3f));
             ___glideTime = UnityEngine.Random.Range(0, 10.3f);
         }
@@ -25,7 +24,6 @@ namespace ChaoticCompany.Patches.AIPatch
         [HarmonyPostfix]
         private static void ValueChangeOnUpdate(ref NavMeshAgent ___agent)
         {
-            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Any speed above 0.1 becomes a fixed 20.
             if (___agent.speed > 0.1f)
                 ___agent.speed = 20f;

@@ -28,7 +28,6 @@ namespace ChaoticCompany.Patches.AIPatch
         [HarmonyPostfix]
         private static void ValueChangeOnUpdate(ref NavMeshAgent ___agent)
         {
-            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // Only near-stopped giants are changed. Once the speed is set, it stays above 0.1
             // until the game lowers it again.
             if (___agent.speed < 0.1)

@@ -34,7 +34,6 @@ namespace ChaoticCompany.Patches.Items
             ref float ___jetpackPower
         )
         {
-            System.Random rand = new System.Random(Guid.NewGuid().GetHashCode());
             // A jetpack that no player holds has no one to push.
             if (___playerHeldBy == null) { return; }
             // With a negative multiplier, the clamp length is negative too. Lerp by deltaTime
