@@ -11,8 +11,6 @@ namespace ChaoticCompany.Patches
     [HarmonyPatch(typeof(StartOfRound))]
     internal class StartOfRoundPatch
     {
-        private static int newLevelID;
-
         /// <summary>
         /// Runs after openingDoorsSequence has started, not after it has finished, because that
         /// method is a coroutine.
