@@ -1,6 +1,5 @@
 using HarmonyLib;
 using UnityEngine.AI;
-using System;
 using UnityEngine;
 
 namespace ChaoticCompany.Patches.AIPatch
